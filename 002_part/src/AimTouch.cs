@@ -155,7 +155,12 @@ public class AimTouch : MonoBehaviour
 		if ((!(Score.isShowingScore()) && (Time.timeScale != 0)))
 		{
 			if(mobileVersion)
+			{
 				detectAimByTouch();
+				detectFireAimedByTouch();
+				if (pendingShot)
+					rotateCannonWithPendingShot();
+			}
 			else
 			{
 				detectAimByLooseMouse();
@@ -308,7 +313,7 @@ public class AimTouch : MonoBehaviour
 	{
 		for (int i = 0; i < Input.touchCount; i++)
 		{
-			if ((Input.GetTouch(i).phase.Equals(TouchPhase.Began) || Input.GetTouch(i).phase.Equals(TouchPhase.Moved) || Input.GetTouch(i).phase.Equals(TouchPhase.Ended)) && !(((Input.GetTouch(i).position.x < ((float)(Screen.width) * 0.25f)) || !((Input.GetTouch(i).position.x <= ((float)(Screen.width) * 0.75f)))) && (Input.GetTouch(i).position.y > ((float)(Screen.height) * 0.75f))))
+			if ((Input.GetTouch(i).phase.Equals(TouchPhase.Began) || Input.GetTouch(i).phase.Equals(TouchPhase.Moved) || Input.GetTouch(i).phase.Equals(TouchPhase.Ended)) && !((Input.GetTouch(i).position.x < ((float)(Screen.width) * 0.25f)) || !((Input.GetTouch(i).position.x <= ((float)(Screen.width) * 0.75f)))) && (Input.GetTouch(i).position.y > ((float)(Screen.height) * 0.75f)))
 			{
 				ptrXOffset = Input.GetTouch(i).position.x - cannonCenter.x;
 				ptrYOffset = Input.GetTouch(i).position.y - cannonCenter.y;

@@ -154,6 +154,12 @@ public class FireTouch : MonoBehaviour
 				setFireOff();
 			
 		}
+		// A tap-aimed shot fires once the cannon has turned onto it.
+		if (AimTouch.shouldFire())
+		{
+			fire();
+			AimTouch.didFire();
+		}
 		// In alternate mode, holding Jump fires whenever more than 6 frames have passed, so the
 		// fire rate depends on frame rate.
 		if (Input.GetButton("Jump") && Config.IS_ALTERNATE_MODE)
