@@ -267,10 +267,10 @@ public class Score: MonoBehaviour {
 			break;
 		}
 		
-		// Leveling needs more steps than required: with 4 required, the 5th qualifying kill
-		// triggers levelUp(1). Parachute and double kills may already have leveled up above, which
-		// reset the step to 0, so this check then does nothing.
-		if (multiplierStep > multiplierStepsRequired[multiplierLevel]) {
+		// Leveling needs the required steps: with 4 required, the 4th qualifying kill triggers
+		// levelUp(1). Parachute and double kills may already have leveled up above, which reset
+		// the step to 0, so this check then does nothing.
+		if (multiplierStep >= multiplierStepsRequired[multiplierLevel]) {
 			levelUp(1);
 		}
 		

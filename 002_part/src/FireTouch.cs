@@ -130,8 +130,8 @@ public class FireTouch : MonoBehaviour
 					{
 						if (!((Input.GetTouch(i).position.x >= aimX2)))
 						{
-							// Compares y against half the screen width, not the height.
-							if (!((Input.GetTouch(i).position.y >= ((float)(Screen.width) * 0.5f))))
+							// Only touches in the lower half of the screen count.
+							if (!((Input.GetTouch(i).position.y >= ((float)(Screen.height) * 0.5f))))
 							{
 								
 								if (Input.GetTouch(i).phase.Equals(TouchPhase.Began))
