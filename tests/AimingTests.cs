@@ -31,6 +31,8 @@ public class AimingTests : GameTest
 		game.step("touch Moved 85 96");
 		Assert.Equal(26.4f, AimTouch.ANGLE, 3);
 		Assert.Equal(-60, knob.pixelInset.x);
+		game.step("touch Moved 500 300 touch Moved 85 96");
+		Assert.True(pressed.enabled);
 		game.step("touch Ended 85 96");
 		Assert.False(pressed.enabled);
 		Assert.Equal(-30, knob.pixelInset.x);

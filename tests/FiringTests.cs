@@ -49,6 +49,12 @@ public class FiringTests : GameTest
 		Assert.Empty(missiles());
 		game.step("touch Began 845 96");
 		Assert.Single(missiles());
+		GUITexture pressed = GameObject.Find("FireAreaPressed").guiTexture;
+		Assert.True(pressed.enabled);
+		game.step("touch Moved 300 600 touch Moved 845 96");
+		Assert.True(pressed.enabled);
+		game.step("touch Ended 845 96");
+		Assert.False(pressed.enabled);
 	}
 	
 	[Fact]

@@ -237,9 +237,8 @@ public class AimTouch : MonoBehaviour
 					}
 				}
 			}
-			// Runs once per touch, so any touch outside the stick area can release the stick even
-			// while another finger is on it.
-			if ((!(isTouched) && on))
+			// Runs after the last touch, so the stick is released only when no finger is on it.
+			if (((i == Input.touchCount - 1) && !(isTouched) && on))
 			{
 				setJoyOff();
 				resetStick();

@@ -150,7 +150,7 @@ public class FireTouch : MonoBehaviour
 				}
 				
 			}
-			if (((!(isTouched) && on)))
+			if (((i == Input.touchCount - 1) && !(isTouched) && on))
 				setFireOff();
 			
 		}
@@ -171,7 +171,7 @@ public class FireTouch : MonoBehaviour
 				count = 0;
 			}
 		}
-		else
+		else if (!(isTouched))
 		{
 			setFireOff();
 		}
@@ -183,7 +183,7 @@ public class FireTouch : MonoBehaviour
 			fire();
 			setFireOn();
 		}
-		else
+		else if (!(isTouched))
 		{
 			setFireOff();
 		}
