@@ -63,19 +63,15 @@ public class AimTouch : MonoBehaviour
 	{
 		guiTxt = ((GUITexture)(GetComponent(typeof(GUITexture))));
 		joyOff = guiTxt;
-		GameObject go2 = ((GameObject)(GameObject.Find("JoyArea")));
-		joyOffReal = ((GUITexture)(go2.GetComponent(typeof(GUITexture))));
-		GameObject go3 = ((GameObject)(GameObject.Find("JoyAreaPressed")));
-		joyOn = ((GUITexture)(go3.GetComponent(typeof(GUITexture))));
-		GameObject go0 = ((GameObject)(GameObject.Find("JoyStick")));
-		joyStick = ((GUITexture)(go0.GetComponent(typeof(GUITexture))));
-		joyCenterXFraction = go0.transform.position.x;
-		joyCenterYFraction = go0.transform.position.y;
+		joyOffReal = ((GUITexture)(GameObject.Find("JoyArea").GetComponent(typeof(GUITexture))));
+		joyOn = ((GUITexture)(GameObject.Find("JoyAreaPressed").GetComponent(typeof(GUITexture))));
+		GameObject joyStickObject = GameObject.Find("JoyStick");
+		joyStick = ((GUITexture)(joyStickObject.GetComponent(typeof(GUITexture))));
+		joyCenterXFraction = joyStickObject.transform.position.x;
+		joyCenterYFraction = joyStickObject.transform.position.y;
 		stickObj = GameObject.Find("JoyStick");
-		GameObject go4 = ((GameObject)(GameObject.Find("FireArea")));
-		fire = ((GUITexture)(go4.GetComponent(typeof(GUITexture))));
-		GameObject go = ((GameObject)(GameObject.Find("FireAreaPressed")));
-		fireOn = ((GUITexture)(go.GetComponent(typeof(GUITexture))));
+		fire = ((GUITexture)(GameObject.Find("FireArea").GetComponent(typeof(GUITexture))));
+		fireOn = ((GUITexture)(GameObject.Find("FireAreaPressed").GetComponent(typeof(GUITexture))));
 		mobileVersion = ((Application.platform==RuntimePlatform.Android) || (Application.platform==RuntimePlatform.IPhonePlayer));
 		cannon = GameObject.Find("canhao");
 		// Screen point taken 5 units above the cannon's origin, so pointer angles are measured
@@ -290,9 +286,7 @@ public class AimTouch : MonoBehaviour
 	/// </summary>
 	public static  bool shouldFire ()
 	{
-		var aux = pendingShot;
-		if(aux) aux = ANGLE == targetANGLE;
-		return aux;
+		return pendingShot && ANGLE == targetANGLE;
 	}
 	
 	public virtual void  rotateCannonWithPendingShot ()

@@ -32,21 +32,21 @@ public class CannonOverHeatController : MonoBehaviour
 		mguiText = (GUIText) GetComponent(typeof(GUIText));
 		
 		//material
-		GameObject go = (GameObject) GameObject.Find("canhaoOverlay/canhaoBase/baseFrente/baseGrande1");
+		GameObject go = GameObject.Find("canhaoOverlay/canhaoBase/baseFrente/baseGrande1");
 		cannonMaterial = go.renderer.material;
-		go = (GameObject) GameObject.Find("canhaoOverlay/canhaoBase/baseFrente/basePequena");
+		go = GameObject.Find("canhaoOverlay/canhaoBase/baseFrente/basePequena");
 		cannonMaterial2 = go.renderer.material;
-		go = (GameObject) GameObject.Find("canhaoOverlay/canhaoBase/baseTraseira/baseGrande2");
+		go = GameObject.Find("canhaoOverlay/canhaoBase/baseTraseira/baseGrande2");
 		cannonMaterial3 = go.renderer.material;
-		go = (GameObject) GameObject.Find("canhaoOverlay/canhaoPontaJ1/canhaoPontaJ2/canhaoBase 1");
+		go = GameObject.Find("canhaoOverlay/canhaoPontaJ1/canhaoPontaJ2/canhaoBase 1");
 		cannonMaterial4 = go.renderer.material;
-		go = (GameObject) GameObject.Find("canhaoOverlay/canhaoPontaJ1/canhaoPontaJ2/canhaoBase 1/canhaoMeio");
+		go = GameObject.Find("canhaoOverlay/canhaoPontaJ1/canhaoPontaJ2/canhaoBase 1/canhaoMeio");
 		cannonMaterial5 = go.renderer.material;
-		go = (GameObject) GameObject.Find("canhaoOverlay/canhaoPontaJ1/canhaoPontaJ2/canhaoBase 1/canhaoMeio/canhaoPonta");
+		go = GameObject.Find("canhaoOverlay/canhaoPontaJ1/canhaoPontaJ2/canhaoBase 1/canhaoMeio/canhaoPonta");
 		cannonMaterial6 = go.renderer.material;
 		
 		
-		go = (GameObject) GameObject.Find("God");
+		go = GameObject.Find("God");
 		gameSoundScript = ((GameSound)(go.GetComponent(typeof(GameSound))));
 		return;
 	}

@@ -45,17 +45,15 @@ public class FireTouch : MonoBehaviour
 	
 	public virtual void  Start ()
 	{
-		GameObject go = (GameObject) GameObject.Find("CannonOverHeating");
+		GameObject go = GameObject.Find("CannonOverHeating");
 		cannonOverheatText = ((GUIText) go.GetComponent(typeof(GUIText)));
 		cannonOverheatScript = ((CannonOverHeatController) go.GetComponent(typeof(CannonOverHeatController)));
 		
 		guiTxt = ((GUITexture) GetComponent(typeof(GUITexture)));
 		fireOff = guiTxt;
-		GameObject go2 = (GameObject) GameObject.Find("FireAreaPressed");
-		fireOn = ((GUITexture) go2.GetComponent(typeof(GUITexture)));
+		fireOn = ((GUITexture) GameObject.Find("FireAreaPressed").GetComponent(typeof(GUITexture)));
 		
-		GameObject go3 = (GameObject) GameObject.Find("God");
-		go = (GameObject) GameObject.Find("God");
+		go = GameObject.Find("God");
 		gameSoundScript = ((GameSound)(go.GetComponent(typeof(GameSound))));
 		
 		
@@ -64,8 +62,6 @@ public class FireTouch : MonoBehaviour
 		cannonOverlayTransform = GameObject.Find("canhaoOverlay").transform;
 		
 		mobileVersion = ((Application.platform==RuntimePlatform.Android) || (Application.platform==RuntimePlatform.IPhonePlayer));
-		
-		cannonTipTransform = GameObject.Find("canhao/canhaoPontaJ1").transform;
 		
 		
 		// A throwaway missile is launched once at start.

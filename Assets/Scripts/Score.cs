@@ -674,7 +674,7 @@ public class Score: MonoBehaviour {
 	public static void saveScoresOF(OpenFeintAndroid script) {
 		// save survival time
 		script.submitScorePoints((int) points);
-		script.submitScoreTime((float) survivedTime);
+		script.submitScoreTime(survivedTime);
 		script.submitScoreDoubles(doubleHits);
 		
 	}
