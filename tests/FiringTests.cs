@@ -26,7 +26,7 @@ public class FiringTests : GameTest
 		Score.soldierKilled(at(0));
 		game.step("mouse 300 400 down Jump");
 		MissileController missile = Assert.Single(missiles());
-		float a = AimTouch.ANGLE * Mathf.PI / 180;
+		float a = AimTouch.ANGLE * Mathf.Deg2Rad;
 		Vector3 tip = GameObject.Find("canhao/canhaoPontaJ1").transform.position;
 		Assert.Equal(tip.x - 14 * Mathf.Sin(a), missile.transform.position.x, 3);
 		Assert.Equal(tip.y + 14 * Mathf.Cos(a), missile.transform.position.y, 3);

@@ -78,8 +78,8 @@ public class AimTouch : MonoBehaviour
 		// from there; it is computed once, so a later change of resolution or camera leaves it
 		// stale.
 		cannonCenter = Camera.main.WorldToScreenPoint(cannon.transform.position + new Vector3(0, 5, 0));
-		float width = (float)(Screen.width);
-		float height = (float)(Screen.height);
+		float width = Screen.width;
+		float height = Screen.height;
 		// Wider screens (aspect 1.55 or more) use a lower divisor, which makes the same finger
 		// travel turn the cannon further.
 		if (width / height < 1.55f)
@@ -177,11 +177,11 @@ public class AimTouch : MonoBehaviour
 		isTouched = false;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
-			xbound1 = (((float)(Screen.width) * transform.position.x) - (guiTxt.pixelInset.width * 0.5f));
+			xbound1 = ((Screen.width * transform.position.x) - (guiTxt.pixelInset.width * 0.5f));
 			xbound2 = xbound1 + guiTxt.pixelInset.width;
 			// The absolute-aim zone is the central 30% of the stick width, then shifted right by
 			// half its own width (offsetHelp).
-			aimX1 = (((float)(Screen.width) * transform.position.x) - (guiTxt.pixelInset.width * 0.15f));
+			aimX1 = ((Screen.width * transform.position.x) - (guiTxt.pixelInset.width * 0.15f));
 			aimX2 = aimX1 + (guiTxt.pixelInset.width * 0.3f);
 			
 			offsetHelp = (aimX2 - aimX1)*0.5f;
@@ -191,7 +191,7 @@ public class AimTouch : MonoBehaviour
 			{
 				if (!((Input.GetTouch(i).position.x >= xbound2)))
 				{
-					if (!((((Input.GetTouch(i).position.y - ((float)(Screen.height) * transform.position.y))) >= ((float)(Screen.height) * 0.5f))))
+					if (!((((Input.GetTouch(i).position.y - (Screen.height * transform.position.y))) >= (Screen.height * 0.5f))))
 					{
 						// The Began frame only lights the stick; the angle changes from the next
 						// frame on.
@@ -203,14 +203,14 @@ public class AimTouch : MonoBehaviour
 								// turns one way, right turns the other, at incSpeed degrees per
 								// second.
 								joyAngle = -(AimTouch.MIN_ANGLE + (((AimTouch.MAX_ANGLE - AimTouch.MIN_ANGLE) * (((Input.GetTouch(i).position.x + offsetHelp) - aimX1))) / ((aimX2 - aimX1))));
-								ANGLE = Mathf.Max(((float)(AimTouch.MIN_ANGLE)), Mathf.Min(((float)(AimTouch.MAX_ANGLE)), (ANGLE + ((Mathf.Sign(System.Convert.ToSingle((joyAngle))) * incSpeed) * Time.deltaTime))));
+								ANGLE = Mathf.Max(AimTouch.MIN_ANGLE, Mathf.Min(AimTouch.MAX_ANGLE, (ANGLE + ((Mathf.Sign(System.Convert.ToSingle((joyAngle))) * incSpeed) * Time.deltaTime))));
 							}
 							else
 							{
 								// Maps the zone onto 66..-66, with the left edge giving +66.
 								// Example: a touch at the zone's midpoint with sensitivity 1 gives
 								// -(-66 + 132 * 0.5) = 0.
-								angleTmp = Mathf.Max(((float)(AimTouch.MIN_ANGLE)), Mathf.Min(((float)(AimTouch.MAX_ANGLE)), -((AimTouch.MIN_ANGLE) + (((AimTouch.MAX_ANGLE - AimTouch.MIN_ANGLE) * (((Input.GetTouch(i).position.x + offsetHelp) - aimX1))) / (scrollSensitivity * ((aimX2 - aimX1)))))));
+								angleTmp = Mathf.Max(AimTouch.MIN_ANGLE, Mathf.Min(AimTouch.MAX_ANGLE, -((AimTouch.MIN_ANGLE) + (((AimTouch.MAX_ANGLE - AimTouch.MIN_ANGLE) * (((Input.GetTouch(i).position.x + offsetHelp) - aimX1))) / (scrollSensitivity * ((aimX2 - aimX1)))))));
 								
 								// Eases toward the touch target at about 10 times deltaTime per
 								// frame instead of snapping.
@@ -243,7 +243,7 @@ public class AimTouch : MonoBehaviour
 		if (!((Mathf.Abs(Input.GetAxis("Horizontal")) <= 0)))
 		{
 			// Arrow keys turn at 20% of incSpeed, about 158 degrees per second at full axis.
-			ANGLE = Mathf.Max(((float)(AimTouch.MIN_ANGLE)), Mathf.Min(((float)(AimTouch.MAX_ANGLE)), (ANGLE + ((((-(Input.GetAxis("Horizontal"))) * 0.2f) * incSpeed) * Time.deltaTime))));
+			ANGLE = Mathf.Max(AimTouch.MIN_ANGLE, Mathf.Min(AimTouch.MAX_ANGLE, (ANGLE + ((((-(Input.GetAxis("Horizontal"))) * 0.2f) * incSpeed) * Time.deltaTime))));
 			setJoyOn();
 			isScrolling = true;
 		}
@@ -306,7 +306,7 @@ public class AimTouch : MonoBehaviour
 	{
 		for (int i = 0; i < Input.touchCount; i++)
 		{
-			if ((Input.GetTouch(i).phase.Equals(TouchPhase.Began) || Input.GetTouch(i).phase.Equals(TouchPhase.Moved) || Input.GetTouch(i).phase.Equals(TouchPhase.Ended)) && !((Input.GetTouch(i).position.x < ((float)(Screen.width) * 0.25f)) || !((Input.GetTouch(i).position.x <= ((float)(Screen.width) * 0.75f)))) && (Input.GetTouch(i).position.y > ((float)(Screen.height) * 0.75f)))
+			if ((Input.GetTouch(i).phase.Equals(TouchPhase.Began) || Input.GetTouch(i).phase.Equals(TouchPhase.Moved) || Input.GetTouch(i).phase.Equals(TouchPhase.Ended)) && !((Input.GetTouch(i).position.x < (Screen.width * 0.25f)) || !((Input.GetTouch(i).position.x <= (Screen.width * 0.75f)))) && (Input.GetTouch(i).position.y > (Screen.height * 0.75f)))
 			{
 				ptrXOffset = Input.GetTouch(i).position.x - cannonCenter.x;
 				ptrYOffset = Input.GetTouch(i).position.y - cannonCenter.y;
@@ -318,7 +318,7 @@ public class AimTouch : MonoBehaviour
 					// Atan2(x, y) measures from straight up, and negating it makes left of the
 					// cannon a positive angle. Example: a tap directly above gives 0, and one
 					// level to the right gives -90, clamped to -66.
-					targetANGLE = Mathf.Max(((float)(AimTouch.MIN_ANGLE)), Mathf.Min(((float)(AimTouch.MAX_ANGLE)), System.Convert.ToSingle((-(Mathf.Atan2(ptrXOffset, ptrYOffset) * 57.29578f)))));
+					targetANGLE = Mathf.Max(AimTouch.MIN_ANGLE, Mathf.Min(AimTouch.MAX_ANGLE, -(Mathf.Atan2(ptrXOffset, ptrYOffset) * Mathf.Rad2Deg)));
 					if (Input.GetTouch(i).phase.Equals(TouchPhase.Ended))
 						pendingShot = true;
 					
@@ -329,7 +329,7 @@ public class AimTouch : MonoBehaviour
 					// While a shot is still turning, further lifted taps are queued and taken in
 					// order by didFire.
 					if(Input.GetTouch(i).phase.Equals(TouchPhase.Ended))
-						queuedTANGLES.Push(Mathf.Max(((float)(AimTouch.MIN_ANGLE)), Mathf.Min(((float)(AimTouch.MAX_ANGLE)), System.Convert.ToSingle((-(Mathf.Atan2(ptrXOffset, ptrYOffset) * 57.29578f))))));
+						queuedTANGLES.Push(Mathf.Max(AimTouch.MIN_ANGLE, Mathf.Min(AimTouch.MAX_ANGLE, -(Mathf.Atan2(ptrXOffset, ptrYOffset) * Mathf.Rad2Deg))));
 				}
 			}
 		}
@@ -344,7 +344,7 @@ public class AimTouch : MonoBehaviour
 			ptrXOffset = Input.mousePosition.x - cannonCenter.x;
 			ptrYOffset = Input.mousePosition.y - cannonCenter.y;
 			// Desktop aiming follows the pointer directly each frame, with no easing.
-			ANGLE = Mathf.Max(((float)(AimTouch.MIN_ANGLE)), Mathf.Min(((float)(AimTouch.MAX_ANGLE)), System.Convert.ToSingle((-(Mathf.Atan2(ptrXOffset, ptrYOffset) * 57.29578f)))));
+			ANGLE = Mathf.Max(AimTouch.MIN_ANGLE, Mathf.Min(AimTouch.MAX_ANGLE, -(Mathf.Atan2(ptrXOffset, ptrYOffset) * Mathf.Rad2Deg)));
 		}
 		return;
 	}
@@ -353,16 +353,16 @@ public class AimTouch : MonoBehaviour
 	{
 		if ((Input.mousePosition != null))
 		{
-			aimX1 = (((float)(Screen.width) * transform.position.x) - (guiTxt.pixelInset.width * 0.2f));
+			aimX1 = ((Screen.width * transform.position.x) - (guiTxt.pixelInset.width * 0.2f));
 			aimX2 = aimX1 + (guiTxt.pixelInset.width * 0.4f);
 			if (INCREMENTAL_CONTROL)
 			{
 				joyAngle = -(AimTouch.MIN_ANGLE + (((AimTouch.MAX_ANGLE - AimTouch.MIN_ANGLE) * ((Input.mousePosition.x - aimX1))) / ((aimX2 - aimX1))));
-				ANGLE = Mathf.Max(((float)(AimTouch.MIN_ANGLE)), Mathf.Min(((float)(AimTouch.MAX_ANGLE)), (ANGLE + ((Mathf.Sign(System.Convert.ToSingle((joyAngle))) * incSpeed) * Time.deltaTime))));
+				ANGLE = Mathf.Max(AimTouch.MIN_ANGLE, Mathf.Min(AimTouch.MAX_ANGLE, (ANGLE + ((Mathf.Sign(System.Convert.ToSingle((joyAngle))) * incSpeed) * Time.deltaTime))));
 			}
 			else
 			{
-				ANGLE = Mathf.Max(((float)(AimTouch.MIN_ANGLE)), Mathf.Min(((float)(AimTouch.MAX_ANGLE)), -((AimTouch.MIN_ANGLE) + (((AimTouch.MAX_ANGLE - AimTouch.MIN_ANGLE) * ((Input.mousePosition.x - aimX1))) / ((aimX2 - aimX1))))));
+				ANGLE = Mathf.Max(AimTouch.MIN_ANGLE, Mathf.Min(AimTouch.MAX_ANGLE, -((AimTouch.MIN_ANGLE) + (((AimTouch.MAX_ANGLE - AimTouch.MIN_ANGLE) * ((Input.mousePosition.x - aimX1))) / ((aimX2 - aimX1))))));
 			}
 			setStickPosition(Input.mousePosition.x, Input.mousePosition.y);
 		}

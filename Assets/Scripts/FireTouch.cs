@@ -120,14 +120,14 @@ public class FireTouch : MonoBehaviour
 			{
 				if (!((Time.timeScale <= 0)))
 				{
-					aimX1 = (((float)(Screen.width) * transform.position.x) - (guiTxt.pixelInset.width * 0.5f));
+					aimX1 = ((Screen.width * transform.position.x) - (guiTxt.pixelInset.width * 0.5f));
 					aimX2 = aimX1 + (guiTxt.pixelInset.width);
 					if (!((Input.GetTouch(i).position.x <= aimX1)))
 					{
 						if (!((Input.GetTouch(i).position.x >= aimX2)))
 						{
 							// Only touches in the lower half of the screen count.
-							if (!((Input.GetTouch(i).position.y >= ((float)(Screen.height) * 0.5f))))
+							if (!((Input.GetTouch(i).position.y >= (Screen.height * 0.5f))))
 							{
 								
 								if (Input.GetTouch(i).phase.Equals(TouchPhase.Began))
@@ -234,8 +234,8 @@ public class FireTouch : MonoBehaviour
 			lastFireTime = Time.time;
 			
 			// overlays are not precise
-			auxV.x = missileOffset.x * Mathf.Sin(Mathf.PI/180.0f*AimTouch.ANGLE);
-			auxV.y = -missileOffset.x * Mathf.Cos(Mathf.PI/180.0f*AimTouch.ANGLE);
+			auxV.x = missileOffset.x * Mathf.Sin(Mathf.Deg2Rad*AimTouch.ANGLE);
+			auxV.y = -missileOffset.x * Mathf.Cos(Mathf.Deg2Rad*AimTouch.ANGLE);
 			auxV.z = 0;
 			Transform Missile = (Transform) Instantiate(missilePrefab, cannonTipTransform.position + auxV, Quaternion.identity);
 			

@@ -128,7 +128,8 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
+		public const float Deg2Rad = (float)Math.PI / 180;
+		public const float Rad2Deg = 1 / Deg2Rad;
 
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
