@@ -27,15 +27,15 @@ public class AimTouch : MonoBehaviour
 	public GUITexture fire;
 	public GUITexture fireOn;
 	public GameObject stickObj;
-	public object joyCenterXFraction;
-	public object joyCenterYFraction;
+	public float joyCenterXFraction;
+	public float joyCenterYFraction;
 	public bool isScrolling = false;
 	public GameObject cannon;
 	public Vector3 cannonCenter;
 	public float scrollSensitivity;
 	public bool mobileVersion;
 	public bool isTouched = false;
-	public object angleTmp;
+	public float angleTmp;
 	public float xbound1;
 	public float xbound2;
 	public float offsetHelp;
@@ -48,7 +48,7 @@ public class AimTouch : MonoBehaviour
 	[System.NonSerializedAttribute]public static object initSwipePoint = null;
 	public float ptrXOffset = 0;
 	public float ptrYOffset = 0;
-	public object joyAngle;
+	public float joyAngle;
 	public Vector3 pos;
 	
 	public AimTouch ()
@@ -203,7 +203,7 @@ public class AimTouch : MonoBehaviour
 								// turns one way, right turns the other, at incSpeed degrees per
 								// second.
 								joyAngle = -(AimTouch.MIN_ANGLE + (((AimTouch.MAX_ANGLE - AimTouch.MIN_ANGLE) * (((Input.GetTouch(i).position.x + offsetHelp) - aimX1))) / ((aimX2 - aimX1))));
-								ANGLE = Mathf.Max(AimTouch.MIN_ANGLE, Mathf.Min(AimTouch.MAX_ANGLE, (ANGLE + ((Mathf.Sign(System.Convert.ToSingle((joyAngle))) * incSpeed) * Time.deltaTime))));
+								ANGLE = Mathf.Max(AimTouch.MIN_ANGLE, Mathf.Min(AimTouch.MAX_ANGLE, (ANGLE + ((Mathf.Sign(joyAngle) * incSpeed) * Time.deltaTime))));
 							}
 							else
 							{
@@ -214,7 +214,7 @@ public class AimTouch : MonoBehaviour
 								
 								// Eases toward the touch target at about 10 times deltaTime per
 								// frame instead of snapping.
-								ANGLE = Mathf.Lerp(ANGLE, System.Convert.ToSingle((angleTmp)), 10 * Time.deltaTime);
+								ANGLE = Mathf.Lerp(ANGLE, angleTmp, 10 * Time.deltaTime);
 							}
 						}
 						lastAimX = (int)(Input.GetTouch(i).position.x);
@@ -358,7 +358,7 @@ public class AimTouch : MonoBehaviour
 			if (INCREMENTAL_CONTROL)
 			{
 				joyAngle = -(AimTouch.MIN_ANGLE + (((AimTouch.MAX_ANGLE - AimTouch.MIN_ANGLE) * ((Input.mousePosition.x - aimX1))) / ((aimX2 - aimX1))));
-				ANGLE = Mathf.Max(AimTouch.MIN_ANGLE, Mathf.Min(AimTouch.MAX_ANGLE, (ANGLE + ((Mathf.Sign(System.Convert.ToSingle((joyAngle))) * incSpeed) * Time.deltaTime))));
+				ANGLE = Mathf.Max(AimTouch.MIN_ANGLE, Mathf.Min(AimTouch.MAX_ANGLE, (ANGLE + ((Mathf.Sign(joyAngle) * incSpeed) * Time.deltaTime))));
 			}
 			else
 			{
@@ -369,12 +369,12 @@ public class AimTouch : MonoBehaviour
 		return;
 	}
 	
-	public virtual void  setStickPosition(object xPos, object yPos)
+	public virtual void  setStickPosition(float xPos, float yPos)
 	{
 		float w = stickObj.guiTexture.pixelInset.width;
 		// Keeps the knob within aimX1..aimX2 and centred on the zone's midpoint, offset by half
 		// the knob width.
-		float px = -w / 2 + (Mathf.Min(aimX2,Mathf.Max(System.Convert.ToSingle(xPos), aimX1))-(aimX2+aimX1)/2);
+		float px = -w / 2 + (Mathf.Min(aimX2,Mathf.Max(xPos, aimX1))-(aimX2+aimX1)/2);
 		var pos = stickObj.guiTexture.pixelInset;
 		pos.x = px;
 		stickObj.guiTexture.pixelInset = pos;

@@ -87,9 +87,9 @@ public class CannonOverHeatController : MonoBehaviour
 		lastAmmoCount = ammoCount;
 		return;
 	}
-	public virtual void  setBuffer(object ammo)
+	public virtual void  setBuffer(int ammo)
 	{
-		ammoCount = System.Convert.ToInt32((ammo));
+		ammoCount = ammo;
 		
 		// set visual warning level
 		if(ammoCount<6) 
