@@ -33,7 +33,7 @@ public class FireTouch : MonoBehaviour
 	public int ammoCount;
 	public float lastAmmoIncreaseTime = 0;
 	
-	public AnimationState s;
+	public AnimationState fireState;
 	public float lastFireTime = 0;
 	
 	public Vector3 auxV;
@@ -78,9 +78,9 @@ public class FireTouch : MonoBehaviour
 		Missile.rotation = cannonTipTransform.rotation;
 		Missile.Rotate(missileRotationOffset);
 		
-		MissileController thescript = (MissileController) Missile.gameObject.GetComponent(typeof(MissileController));
+		MissileController missileScript = (MissileController) Missile.gameObject.GetComponent(typeof(MissileController));
 		// Marked as fake so it takes no part in play.
-		thescript.setFake(true); // make it not collidable
+		missileScript.setFake(true); // make it not collidable
 		
 	}
 	
@@ -246,9 +246,9 @@ public class FireTouch : MonoBehaviour
 			Missile.Rotate(missileRotationOffset);
 			if (cannonTransform.animation.isPlaying)
 				cannonTransform.animation.Stop();
-			s = cannonTransform.animation["fire"];
-			s.speed = 1.66f;
-			s.normalizedTime = 0.1f;
+			fireState = cannonTransform.animation["fire"];
+			fireState.speed = 1.66f;
+			fireState.normalizedTime = 0.1f;
 			cannonTransform.animation.Play("fire", PlayMode.StopAll);
 			
 			// The overlay recoil plays only once fewer than 5 rounds remain.
@@ -256,9 +256,9 @@ public class FireTouch : MonoBehaviour
 			{
 				if (cannonOverlayTransform.animation.isPlaying)
 					cannonOverlayTransform.animation.Stop();
-				s = cannonOverlayTransform.animation["fire"];
-				s.speed = 1.66f;
-				s.normalizedTime = 0.1f;
+				fireState = cannonOverlayTransform.animation["fire"];
+				fireState.speed = 1.66f;
+				fireState.normalizedTime = 0.1f;
 				cannonOverlayTransform.animation.Play("fire", PlayMode.StopAll);
 			}
 			Score.shot(Missile);

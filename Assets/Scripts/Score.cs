@@ -24,7 +24,6 @@ public class Score: MonoBehaviour {
 	/// </summary>
 	private static int[] multiplier = {1, 2, 3, 5, 7, 11, 13, 17, 19, 23, 29, 31, 37, 41, 43, 47, 53, 59, 61, 67, 71, 73, 79, 83, 89, 97};
 	private static int[] multiplierStepsRequired = {4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4};
-	private int tmp, tmp2;
 	private static float points;
 	/// <summary>
 	/// Base points per kill type. Each award is this value times the current multiplier.
@@ -33,7 +32,7 @@ public class Score: MonoBehaviour {
 	
 	private static float activityTimer;
 	public static float KILL_TIMEOUT = 4000.0f; // in seconds
-	private static int killsBeforeTimout;
+	private static int killsBeforeTimeout;
 	
 	// kills for this run and total
 	private static int killsRun, killsTotal;
@@ -85,7 +84,7 @@ public class Score: MonoBehaviour {
 		points = 0;
 		multiplierLevel = 0; multiplierStep = 0; maxMultiplier = 0;
 		activityTimer = KILL_TIMEOUT;
-		killsBeforeTimout = 0; 
+		killsBeforeTimeout = 0; 
 		killsRun = 0; killsTotal = 0;
 		soldiersHit = 0; parachutesHit = 0; doubleHits = 0; helisHit = 0; bombersHit = 0; bombsHit = 0;
 		
@@ -462,12 +461,12 @@ public class Score: MonoBehaviour {
 			stopPlanes();
 			
 			// start the cannon attack
-			int tmp = 0;
+			int landingOrder = 0;
 			foreach (Transform t in soldiersLeft) {
 				SoldierController s = t.GetComponent<SoldierController>();
 				// Soldiers on each side cycle through four attack positions in landing order. The
 				// fifth soldier on a side reuses the first position, and so on.
-				if (tmp % 4 == 0) {
+				if (landingOrder % 4 == 0) {
 					if (!s.isAttackingCannon()) {
 						s.attackCannon(-12.50f, -15.00f);
 						// The first left soldier is made master. A right soldier is made master
@@ -475,46 +474,46 @@ public class Score: MonoBehaviour {
 						// master.
 						s.setMaster();
 					}
-				} else if (tmp % 4 == 1) {
+				} else if (landingOrder % 4 == 1) {
 					if (!s.isAttackingCannon()) {
 						s.attackCannon(-12.50f, 15.00f);
 					}
-				} else if (tmp % 4 == 2) {
+				} else if (landingOrder % 4 == 2) {
 					if (!s.isAttackingCannon()) {
 						s.attackCannon(-17.50f, 5.00f);
 					}
-				} else if (tmp % 4 == 3) {
+				} else if (landingOrder % 4 == 3) {
 					if (!s.isAttackingCannon()) {
 						s.attackCannon(-17.50f, -5.00f);
 					}
 				}
-				tmp++;
+				landingOrder++;
 			}
 			
-			tmp = 0;
+			landingOrder = 0;
 			foreach (Transform t in soldiersRight) {
 				SoldierController s = t.GetComponent<SoldierController>();
-				if (tmp % 4 == 0) {
+				if (landingOrder % 4 == 0) {
 					if (!s.isAttackingCannon()) {
 						s.attackCannon(12.50f, -15.00f);
 						if (soldiersLeft.Count == 0) {
 							s.setMaster();
 						}
 					}
-				} else if (tmp % 4 == 1) {
+				} else if (landingOrder % 4 == 1) {
 					if (!s.isAttackingCannon()) {
 						s.attackCannon(12.50f, 15.00f);
 					}
-				} else if (tmp % 4 == 2) {
+				} else if (landingOrder % 4 == 2) {
 					if (!s.isAttackingCannon()) {
 						s.attackCannon(17.50f, 5.00f);
 					}
-				} else if (tmp % 4 == 3) {
+				} else if (landingOrder % 4 == 3) {
 					if (!s.isAttackingCannon()) {
 						s.attackCannon(17.50f, -5.00f);
 					}
 				}
-				tmp++;
+				landingOrder++;
 			}
 		}
 	}
@@ -598,9 +597,9 @@ public class Score: MonoBehaviour {
 	
 	public static void incrementPlayCountPlayerPrefs() {
 		// A missing key counts as 0 plays, so the first game over stores 1.
-		int tmp = readPlayCountPlayerPrefs();
-		tmp++;
-		PlayerPrefs.SetInt("playCount", tmp);
+		int playCount = readPlayCountPlayerPrefs();
+		playCount++;
+		PlayerPrefs.SetInt("playCount", playCount);
 	}
 	
 	public static int readPlayCountPlayerPrefs() {
