@@ -456,7 +456,7 @@ public class Score: MonoBehaviour {
 		// Uses at least, not exactly, so every landing after the fourth runs this again. The
 		// isAttackingCannon checks below keep soldiers that are already attacking from being
 		// reassigned.
-		if (soldiersLeft.Count + soldiersRight.Count == MAX_SOLDIERS_LANDED || soldiersLeft.Count + soldiersRight.Count > MAX_SOLDIERS_LANDED) {
+		if (soldiersLeft.Count + soldiersRight.Count >= MAX_SOLDIERS_LANDED) {
 			// 4 soldiers have now landed. Stop the normal siege!!!
 			stopPlanes();
 			
